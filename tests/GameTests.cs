@@ -5,7 +5,6 @@ using UnityEngine;
 using Xunit;
 
 public class GameTests {
-	GameObject player;
 	EndlessRunnerPlayer rider;
 	StoryEvents story;
 	StringWriter log = new StringWriter();
@@ -13,21 +12,15 @@ public class GameTests {
 	public GameTests() {
 		Engine.Clear();
 		Console.SetOut(log);
-		player = new GameObject("Player");
-		player.AddComponent<Collider>();
-		player.AddComponent<AudioSource>();
-		rider = player.AddComponent<EndlessRunnerPlayer>();
-		story = player.AddComponent<StoryEvents>();
+		rider = Scene.Player(0);
+		story = rider.GetComponent<StoryEvents>();
 	}
 
 	void Run(float seconds) { for (int i = 0; i < seconds * 30; i++) Engine.Tick(1f / 30); }
 
+	// A point just ahead of the rider, reached on the next frame.
 	void Point(string name, float change, bool set, float volume) {
-		var point = new GameObject(name);
-		point.transform.position = player.transform.position + Vector3.forward * 0.5f;
-		point.AddComponent<Collider>();
-		var speedPoint = point.AddComponent<SpeedPoint>();
-		speedPoint.ChangeSpeed = change; speedPoint.SetToSpeed = set; speedPoint.RailSoundVolume = volume;
+		Scene.Point(name, rider.transform.position.z + 0.5f, change, set, volume);
 		Engine.Tick(1f / 30);
 	}
 
@@ -37,9 +30,9 @@ public class GameTests {
 		Point("SpeedPoint1", 5, true, 0.5f);
 		Assert.Equal((5f, 0.5f), (rider.Speed, story.sndRailVol));
 		Assert.Equal(0.2f, story.sndRailLoopTime, 4);
-		var z = player.transform.position.z;
+		var z = rider.transform.position.z;
 		Run(1);
-		Assert.Equal(z + 5, player.transform.position.z, 1);
+		Assert.Equal(z + 5, rider.transform.position.z, 1);
 		Point("SpeedPoint2_A", 3, false, -1);
 		Assert.Equal((8f, 0.5f, 0.07f), (rider.Speed, story.sndRailVol, story.sndRailLoopTime));
 		Point("Rock", 1, true, 0.9f);
@@ -60,19 +53,13 @@ public class GameTests {
 
 	[Fact]
 	public void ZombieWalksAlongItsFacingThenStopsAndAttacks() {
-		var zombie = new GameObject("Zombie");
-		zombie.transform.position = new Vector3(0, 0, 4);
-		zombie.transform.rotation = new Quaternion(0, 1, 0, 0);
-		zombie.AddComponent<CharacterMotor>();
-		zombie.AddComponent<ZombieFolow>();
-		var body = new GameObject("innerBody");
-		body.transform.parent = zombie.transform;
-		var animation = body.AddComponent<Animation>();
+		var animation = Scene.Zombie(4);
+		var zombie = animation.transform.parent;
 		Run(1);
 		Assert.True(animation.IsPlaying("walk1"));
-		Assert.Equal(3f, zombie.transform.position.z, 1);
+		Assert.Equal(3f, zombie.position.z, 1);
 		Run(2);
-		var z = zombie.transform.position.z;
+		var z = zombie.position.z;
 		bool attack1 = false, attack2 = false;
 		for (int i = 0; i < 30; i++) {
 			Engine.Tick(1f / 30);
@@ -80,7 +67,7 @@ public class GameTests {
 			attack2 |= animation.IsPlaying("attack2");
 		}
 		Assert.True(attack1 && attack2);
-		Assert.Equal(z, zombie.transform.position.z);
+		Assert.Equal(z, zombie.position.z);
 	}
 
 	[Fact]
