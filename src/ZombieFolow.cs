@@ -15,13 +15,15 @@ public class ZombieFolow : MonoBehaviour {
 	CharacterMotor motor;
 	// Update is called once per frame
 	void Update () {
-		// Within 2 units the zombie stops and picks one of two attacks at random on every frame.
+		// Within 2 units the zombie stops and, once an attack has played through, picks one of two at random.
 		if( Mathf.Abs(Vector3.Distance(this.transform.position, walkTarget.transform.position)) < 2f){
 			motor.inputMoveDirection = Vector3.zero;
-			if(Random.Range(0,2)==0){
-				innerBody.animation.Play("attack1");
-			}else{
-				innerBody.animation.Play("attack2");
+			if(!innerBody.animation.IsPlaying("attack1") && !innerBody.animation.IsPlaying("attack2")){
+				if(Random.Range(0,2)==0){
+					innerBody.animation.Play("attack1");
+				}else{
+					innerBody.animation.Play("attack2");
+				}
 			}
 		}else{
 			innerBody.animation.Play("walk1");

@@ -14,7 +14,7 @@ namespace UnityEngine {
 		static List<(IEnumerator e, float due, int frame)> routines = new List<(IEnumerator, float, int)>();
 		static HashSet<Component> started = new HashSet<Component>();
 		static HashSet<(Collider, Collider)> overlaps = new HashSet<(Collider, Collider)>();
-		static float time;
+		internal static float time;
 		static int frame;
 
 		public static void Tick(float deltaTime) {
@@ -109,10 +109,12 @@ namespace UnityEngine {
 		public float radius = 0.5f;
 	}
 
+	// A placeholder clip lasts one second; playing it again while it plays goes on with it.
 	public class Animation : Component {
 		string playing;
-		public void Play(string name) { playing = name; }
-		public bool IsPlaying(string name) { return playing == name; }
+		float end;
+		public void Play(string name) { if (!IsPlaying(name)) { playing = name; end = Engine.time + 1; } }
+		public bool IsPlaying(string name) { return playing == name && Engine.time < end; }
 	}
 
 	public class AudioClip {

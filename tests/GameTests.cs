@@ -60,13 +60,14 @@ public class GameTests {
 		Assert.Equal(3f, zombie.position.z, 1);
 		Run(2);
 		var z = zombie.position.z;
-		bool attack1 = false, attack2 = false;
-		for (int i = 0; i < 30; i++) {
+		var attacks = new string[600];
+		for (int i = 0; i < 600; i++) {
 			Engine.Tick(1f / 30);
-			attack1 |= animation.IsPlaying("attack1");
-			attack2 |= animation.IsPlaying("attack2");
+			attacks[i] = animation.IsPlaying("attack1") ? "attack1" : animation.IsPlaying("attack2") ? "attack2" : "";
 		}
-		Assert.True(attack1 && attack2);
+		// Each one-second attack plays through before the next is picked.
+		Assert.InRange(attacks.Zip(attacks.Skip(1)).Count(p => p.First != p.Second), 1, 20);
+		Assert.DoesNotContain("", attacks);
 		Assert.Equal(z, zombie.position.z);
 	}
 
