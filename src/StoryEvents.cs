@@ -124,9 +124,8 @@ public class StoryEvents : MonoBehaviour {
 			}else{
 				playerCam.Speed += spd.ChangeSpeed;
 			}
-			// Reduces to 0.7 - Speed/10 for nonzero speed: speed 5 gives a 0.2 s gap between
-			// clatter clips, speed 7 or more hits the 0.07 floor.
-			sndRailLoopTime = 0.7f - (playerCam.Speed * (playerCam.Speed / (playerCam.Speed*10)) );
+			// Speed 5 gives a 0.2 s gap between clatter clips, speed 7 or more hits the 0.07 floor.
+			sndRailLoopTime = 0.7f - playerCam.Speed / 10;
 			if(sndRailLoopTime<0.07f) sndRailLoopTime = 0.07f;
 			if(sndRailLoopTime>0.8f) sndRailLoopTime = 0.8f;
 			
