@@ -232,7 +232,6 @@ public class StoryEvents : MonoBehaviour {
 	
 	void OnTriggerExit (Collider otherObj) 
 	{
-		string temp = otherObj.gameObject.ToString().Trim();
 
 	}
 }
